@@ -36,6 +36,7 @@ namespace RENVILIN.Service.ZenleRio
         private Label label1;
         private Button TestPay;
         private Button Enable;
+        private Button Disable;
         private GroupBox groupBox2;
         private Label label5;
         private Label label10;
@@ -441,6 +442,7 @@ namespace RENVILIN.Service.ZenleRio
             this.label1 = new System.Windows.Forms.Label();
             this.TestPay = new System.Windows.Forms.Button();
             this.Enable = new System.Windows.Forms.Button();
+            this.Disable = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.label5 = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
@@ -632,6 +634,17 @@ namespace RENVILIN.Service.ZenleRio
             this.Enable.UseVisualStyleBackColor = true;
             this.Enable.Click += new System.EventHandler(this.Enable_Click);
             // 
+            // Disable
+            // 
+            this.Disable.Location = new System.Drawing.Point(606, 24);
+            this.Disable.Margin = new System.Windows.Forms.Padding(2);
+            this.Disable.Name = "Disable";
+            this.Disable.Size = new System.Drawing.Size(72, 39);
+            this.Disable.TabIndex = 1;
+            this.Disable.Text = "禁用";
+            this.Disable.UseVisualStyleBackColor = true;
+            this.Disable.Click += new System.EventHandler(this.Disable_Click);
+            // 
             // groupBox2
             // 
             this.groupBox2.BackColor = System.Drawing.Color.Transparent;
@@ -640,6 +653,7 @@ namespace RENVILIN.Service.ZenleRio
             this.groupBox2.Controls.Add(this.PaySoft);
             this.groupBox2.Controls.Add(this.label6);
             this.groupBox2.Controls.Add(this.Enable);
+            this.groupBox2.Controls.Add(this.Disable);
             this.groupBox2.Controls.Add(this.Port);
             this.groupBox2.Controls.Add(this.ServiceIp);
             this.groupBox2.Font = new System.Drawing.Font("微软雅黑", 9F);
