@@ -273,7 +273,9 @@ namespace RENVILIN.Service.ZenleRio
         {
             // Indexes follow TestType's items: 0 付款, 1 退款, 2 to 4 the queries and close. Only a
             // payment takes an auth code, so "付款码" is offered only for index 0. Indexes 2 to 4
-            // need no amount.
+            // need no amount. authcodeType shares this handler; its own changes leave the list as it
+            // is.
+            if (sender == authcodeType) return;
             switch(TestType.SelectedIndex )
             {
                 case 0:
@@ -348,7 +350,8 @@ namespace RENVILIN.Service.ZenleRio
                     testResult = CommonHandler.JsonSerializeObject(queryResult);
                     break;
                 case "查询退款":
-                    var queryRefundResult = PayChannel.queryRefund(this.mchNoBox.Text, refund_order_no, upper_trade_no);
+                    // A refund is looked up by its merchant refund number, typed as 商户单据号.
+                    var queryRefundResult = PayChannel.queryRefund(this.mchNoBox.Text, merchant_order_no, upper_trade_no);
                     testResult = CommonHandler.JsonSerializeObject(queryRefundResult);
                     break;
                 case "关闭交易":
