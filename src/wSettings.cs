@@ -158,22 +158,22 @@ namespace RENVILIN.Service.ZenleRio
                 MessageBox.Show("商户名称不能为空");
                 return;
             }
-            PayChannelInfo mchInfo1 = new PayChannelInfo();
-            mchInfo1.mch_no = this.mchNoBox.Text;
-            mchInfo1.accoutn_name = mchInfo.bank_account_name;
-            mchInfo1.bank_name = mchInfo.bank_open_account;
-            mchInfo1.accoutn_name = mchInfo.bank_account_name;
-            mchInfo1.TerminalID = this.remoteIpBox.Text;
-            mchInfo1.aliRate = CommonHandler.GetString(mchInfo.ali_rate);
-            mchInfo1.wxRate = CommonHandler.GetString(mchInfo.wx_rate );
-            mchInfo1.account_no = mchInfo.bank_account_no;
-            mchInfo1.AuthCode = this.authChannelComBox.Text  ;
-            mchInfo1.mch_name = mchInfo.merchant_name;
+            PayChannelInfo channelInfo = new PayChannelInfo();
+            channelInfo.mch_no = this.mchNoBox.Text;
+            channelInfo.accoutn_name = mchInfo.bank_account_name;
+            channelInfo.bank_name = mchInfo.bank_open_account;
+            channelInfo.accoutn_name = mchInfo.bank_account_name;
+            channelInfo.TerminalID = this.remoteIpBox.Text;
+            channelInfo.aliRate = CommonHandler.GetString(mchInfo.ali_rate);
+            channelInfo.wxRate = CommonHandler.GetString(mchInfo.wx_rate );
+            channelInfo.account_no = mchInfo.bank_account_no;
+            channelInfo.AuthCode = this.authChannelComBox.Text  ;
+            channelInfo.mch_name = mchInfo.merchant_name;
             // An empty RowID gives -1; otherwise the grid row's number is passed. Choosing "增加" or
             // deleting clears RowID, so the next save after either one passes -1.
-            mchInfo1.RowNo = string.IsNullOrEmpty(this.RowID.Text) ? -1 : Convert.ToInt32(this.RowID.Text);
-            mchInfo1.channel_name = this.PayChannelComBox.Text;
-            ChannelSettings.AddPayChannel(mchInfo1);
+            channelInfo.RowNo = string.IsNullOrEmpty(this.RowID.Text) ? -1 : Convert.ToInt32(this.RowID.Text);
+            channelInfo.channel_name = this.PayChannelComBox.Text;
+            ChannelSettings.AddPayChannel(channelInfo);
             RefreshPayChannel();
         }
 
@@ -199,7 +199,7 @@ namespace RENVILIN.Service.ZenleRio
         private void databaseList_DropDown(object sender, EventArgs e)
         {
             // Remember the current choice before Items.Clear wipes it.
-            string str = this.databaseList.Text;
+            string choice = this.databaseList.Text;
             using (MSsqlSource source = Global.Connect(this.databaseIp.Text, this.account.Text, this.pass_word.Text, "master"))
             {
                 if (source == null)
@@ -222,7 +222,7 @@ namespace RENVILIN.Service.ZenleRio
                     
                     // databaseList is a DropDownList, so this restores the choice only if that
                     // name is still among the reloaded items.
-                    this.databaseList.Text = str;
+                    this.databaseList.Text = choice;
                 }
             }
         }
