@@ -7,7 +7,6 @@ namespace RENVILIN.Service.ZenleRio
     using IKsPayBasic;
     using Newtonsoft.Json;
     using System;
-    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.Data;
@@ -117,8 +116,7 @@ namespace RENVILIN.Service.ZenleRio
             // PaySoft is a DropDownList, so this shows the saved service only when it was added
             // above.
             this.PaySoft.Text = Configure.soft_ware;
-            var AuthChannelList = IKsPayBasic.auth_channel.ToList();
-            foreach (string Channel in AuthChannelList)
+            foreach (string Channel in IKsPayBasic.auth_channel.ToList())
             {
                 this.authChannelComBox.Items.Add(Channel);
             }
@@ -127,8 +125,7 @@ namespace RENVILIN.Service.ZenleRio
         private void RefreshPayChannel()
         {
             this.mchInfoView.Rows.Clear();
-            var ConfigList = ChannelSettings.GetChannelConfig();
-            foreach (IKsPayBasic.PayChannelInfo Row in ConfigList)
+            foreach (IKsPayBasic.PayChannelInfo Row in ChannelSettings.GetChannelConfig())
             {
                 // Values must follow the grid's column order: RowNo, Model, remoteIp, authChannel,
                 // payChannel, mchNo, mch_name, account_name, account_no, service_charge. Model
@@ -185,9 +182,8 @@ namespace RENVILIN.Service.ZenleRio
         /// </summary>
         private void authChannelComBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Dictionary<string, IKsPayChannel> list = Global.ChannelList;
             this.PayChannelComBox.Items.Clear();
-            foreach (var channel in list)
+            foreach (var channel in Global.ChannelList)
             {
                 if (channel.Value.ApplyAuthChannel(this.authChannelComBox.Text))
                 {
