@@ -159,7 +159,6 @@ namespace RENVILIN.Service.ZenleRio
             channelInfo.mch_no = this.mchNoBox.Text;
             channelInfo.accoutn_name = mchInfo.bank_account_name;
             channelInfo.bank_name = mchInfo.bank_open_account;
-            channelInfo.accoutn_name = mchInfo.bank_account_name;
             channelInfo.TerminalID = this.remoteIpBox.Text;
             channelInfo.aliRate = CommonHandler.GetString(mchInfo.ali_rate);
             channelInfo.wxRate = CommonHandler.GetString(mchInfo.wx_rate );
